@@ -225,9 +225,8 @@ namespace FlashAirTool
                 for (int i = 0; i < dwNumberOfItems; i++)
                 {
                     // Entries begin after the two 4-byte header fields, so entry i is at base + 8
-                    // + i * SizeOf(WLAN_AVAILABLE_NETWORK). The address is built with ToInt32, so
-                    // it only holds while the pointer fits in 32 bits.
-                    IntPtr addr = new IntPtr(ppAvailableNetworkList.ToInt32() + (int)(i * Marshal.SizeOf(typeof(WLAN_AVAILABLE_NETWORK))) + 8);
+                    // + i * SizeOf(WLAN_AVAILABLE_NETWORK).
+                    IntPtr addr = new IntPtr(ppAvailableNetworkList.ToInt64() + (int)(i * Marshal.SizeOf(typeof(WLAN_AVAILABLE_NETWORK))) + 8);
                     wlanAvailableNetwork[i] = (WLAN_AVAILABLE_NETWORK)Marshal.PtrToStructure(addr, typeof(WLAN_AVAILABLE_NETWORK));
                 }
             }
@@ -254,9 +253,8 @@ namespace FlashAirTool
                 for (int i = 0; i < dwNumberOfItems; i++)
                 {
                     // Entries begin after dwTotalSize and dwNumberOfItems, so entry i is at base +
-                    // 8 + i * SizeOf(WLAN_BSS_ENTRY). The address goes through ToInt32, so a
-                    // pointer above 32 bits does not fit.
-                    IntPtr addr = new IntPtr(ppBssList.ToInt32() + (int)(i * Marshal.SizeOf(typeof(WLAN_BSS_ENTRY))) + 8);
+                    // 8 + i * SizeOf(WLAN_BSS_ENTRY).
+                    IntPtr addr = new IntPtr(ppBssList.ToInt64() + (int)(i * Marshal.SizeOf(typeof(WLAN_BSS_ENTRY))) + 8);
                     wlanBssEntries[i] = (WLAN_BSS_ENTRY)Marshal.PtrToStructure(addr, typeof(WLAN_BSS_ENTRY));
                 }
 
@@ -315,7 +313,7 @@ namespace FlashAirTool
                     // header: a 16-byte Guid, 256 UTF-16 characters (512 bytes) of description and
                     // a 4-byte state. For example, entry 2 starts at pList + 2*532 + 8 = pList +
                     // 1072.
-                    IntPtr addr = new IntPtr(pList.ToInt32() + i * 532 + 8);
+                    IntPtr addr = new IntPtr(pList.ToInt64() + i * 532 + 8);
                     WLAN_INTERFACE_INFO wInterInfo = new WLAN_INTERFACE_INFO();
                     wInterInfo = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(addr, typeof(WLAN_INTERFACE_INFO));
                     InterfaceInfo[i] = wInterInfo;

@@ -1,5 +1,6 @@
 # Builds the program, the stand-ins and the tests; runs the tests and the program on the stand-in
-# host (stubs/host.sh). Needs the .NET SDK, mono-complete, gcc and, for the tests, xvfb.
+# host (stubs/host.sh). Needs the .NET SDK, mono-complete, gcc, python3 and, for the tests, xvfb
+# with xauth.
 APP = src/FlashAirTool/bin/Debug/net48
 TESTS = tests/FlashAirTool.Tests/bin/Debug/net48
 WLANAPI = stubs/wlanapi
@@ -14,7 +15,6 @@ build:
 	# mcs, not the SDK's compiler: that one hides the interface, which is marked [TypeIdentifier].
 	mcs -target:library -r:$(APP)/FlashAirTool.exe -out:$(APP)/WScriptShell.dll stubs/WScriptShell/WScriptShell.cs
 	cp $(APP)/WScriptShell.dll $(TESTS)/
-	cp "$$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/"* $(TESTS)/
 
 test: build
 	xvfb-run -a stubs/host.sh mono $(TESTS)/xunit.console.exe $(TESTS)/FlashAirTool.Tests.dll -noshadow -parallel none -xml $(TESTS)/results.xml

@@ -29,12 +29,9 @@ namespace FlashAirTool
         private Label m_driveLabel;
         private Label m_stateLabel;
         private Label m_statusLabel;
-        private Button m_searchButton;
         private ListBox m_networkList;
         private TextBox m_ssidBox;
         private TextBox m_passwordBox;
-        private Button m_connectButton;
-        private Button m_disconnectButton;
         private Timer m_searchTimer;
         private Timer m_connectTimer;
         private int m_connectTries;
@@ -51,7 +48,7 @@ namespace FlashAirTool
 
             m_driveLabel = addLabel("", 12, 12);
             m_stateLabel = addLabel("", 12, 36);
-            m_searchButton = addButton("ID_MAIN_WLANSTART1", 12, 60, searchButton_Click);
+            addButton("ID_MAIN_WLANSTART1", 12, 60, searchButton_Click);
             m_networkList = new ListBox();
             m_networkList.SetBounds(12, 92, 456, 130);
             m_networkList.SelectedIndexChanged += networkList_SelectedIndexChanged;
@@ -61,8 +58,8 @@ namespace FlashAirTool
             addLabel(StringManager.GetMessage("ID_ACCESS_PASSWORD"), 12, 265);
             m_passwordBox = addTextBox(262);
             m_passwordBox.UseSystemPasswordChar = true;
-            m_connectButton = addButton("ID_SETTING_SSID_PASS", 12, 296, connectButton_Click);
-            m_disconnectButton = addButton("ID_FACANCEL_MESSAGE", 180, 296, disconnectButton_Click);
+            addButton("ID_SETTING_SSID_PASS", 12, 296, connectButton_Click);
+            addButton("ID_FACANCEL_MESSAGE", 180, 296, disconnectButton_Click);
             m_statusLabel = addLabel("", 12, 336);
 
             m_searchTimer = new Timer();
@@ -97,14 +94,13 @@ namespace FlashAirTool
             return box;
         }
 
-        private Button addButton(string id, int x, int y, EventHandler click)
+        private void addButton(string id, int x, int y, EventHandler click)
         {
             Button button = new Button();
             button.SetBounds(x, y, 160, 28);
             button.Text = StringManager.GetMessage(id);
             button.Click += click;
             Controls.Add(button);
-            return button;
         }
 
         /// <summary>

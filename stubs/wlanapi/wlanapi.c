@@ -184,23 +184,12 @@ static NETWORK *find_network(const char *ssid)
     return NULL;
 }
 
-static PROFILE *find_profile(const char *name)
+/* The profile of that name, or with by_ssid the first profile for that SSID. */
+static PROFILE *find_profile(const char *key, int by_ssid)
 {
     for (int i = 0; i < m_profileCount; i++)
     {
-        if (strcmp(m_profiles[i].name, name) == 0)
-        {
-            return &m_profiles[i];
-        }
-    }
-    return NULL;
-}
-
-static PROFILE *find_profile_for_ssid(const char *ssid)
-{
-    for (int i = 0; i < m_profileCount; i++)
-    {
-        if (strcmp(m_profiles[i].ssid, ssid) == 0)
+        if (strcmp(by_ssid ? m_profiles[i].ssid : m_profiles[i].name, key) == 0)
         {
             return &m_profiles[i];
         }
@@ -373,7 +362,7 @@ DWORD WlanGetAvailableNetworkList(void *hClientHandle, const void *pInterfaceGui
     {
         WLAN_AVAILABLE_NETWORK *entry = (WLAN_AVAILABLE_NETWORK *)(list + 8) + i;
         const NETWORK *network = &m_air[i];
-        const PROFILE *profile = find_profile_for_ssid(network->ssid);
+        const PROFILE *profile = find_profile(network->ssid, 1);
         int secure = network->key[0] != '\0';
 
         if (profile != NULL)
@@ -465,7 +454,7 @@ DWORD WlanSetProfile(void *hClientHandle, const void *pInterfaceGuid, DWORD dwFl
     }
     xml_element(xml, "keyMaterial", profile.key, sizeof profile.key);
     *pdwReasonCode = 0;
-    existing = find_profile(profile.name);
+    existing = find_profile(profile.name, 0);
     if (existing != NULL)
     {
         if (!bOverwrite)
@@ -495,7 +484,7 @@ DWORD WlanDeleteProfile(void *hClientHandle, const void *pInterfaceGuid,
     (void)pInterfaceGuid;
     (void)pReserved;
     from_utf16(strProfileName, name, sizeof name);
-    profile = find_profile(name);
+    profile = find_profile(name, 0);
     if (profile == NULL)
     {
         return ERROR_NOT_FOUND;
@@ -519,7 +508,7 @@ DWORD WlanConnect(void *hClientHandle, const void *pInterfaceGuid,
     (void)pInterfaceGuid;
     (void)pReserved;
     from_utf16(pConnectionParameters->strProfile, name, sizeof name);
-    profile = find_profile(name);
+    profile = find_profile(name, 0);
     if (profile == NULL)
     {
         return ERROR_NOT_FOUND;

@@ -3,6 +3,8 @@
 # - MONO_IOMAP=all, so that the program's backslash paths resolve under Mono;
 # - LD_LIBRARY_PATH to the WLAN service stand-in (stubs/wlanapi, built by `make build`), with
 #   WLANAPI_AIR naming the networks in range (default stubs/wlanapi/air.txt);
+# - the desktop folder, which a Windows PC always has: the one that Mono's
+#   Environment.SpecialFolder.DesktopDirectory names ($XDG_DESKTOP_DIR when set, else $HOME/Desktop);
 # - the card's web server (stubs/card/server.py), reached through http_proxy as http://flashair;
 # - in a private mount namespace (unshare -m, as root), gone when the command ends: the card's
 #   drive /media/card (a copy of stubs/card/drive on a tmpfs, which DriveInfo.GetDrives() lists)
@@ -34,6 +36,7 @@ fi
 export MONO_IOMAP=all
 export LD_LIBRARY_PATH="$stubs/wlanapi${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export WLANAPI_AIR="${WLANAPI_AIR:-$stubs/wlanapi/air.txt}"
+mkdir -p "${XDG_DESKTOP_DIR:-$HOME/Desktop}"
 
 exec 3< <(exec python3 "$stubs/card/server.py")
 server=$!

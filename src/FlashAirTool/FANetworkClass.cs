@@ -98,7 +98,7 @@ namespace FlashAirTool
         public static extern
         uint WlanReasonCodeToString(
             UInt32 dwReasonCode, UInt32 dwBufferSize,
-            string pStringBuffer, IntPtr pReserved);
+            StringBuilder pStringBuffer, IntPtr pReserved);
 
 
         [DllImport("kernel32.dll")]
@@ -612,6 +612,9 @@ namespace FlashAirTool
                 return "NIC ERROR";
             }
             interfaces = new WLAN_INTERFACE_INFO_LIST(ppInterfaceList);
+            // InterfaceListの解放
+            if (ppInterfaceList != IntPtr.Zero)
+                WlanFreeMemory(ppInterfaceList);
 
             // 先頭NICを取得
             // intefaceの情報を取得
@@ -624,9 +627,6 @@ namespace FlashAirTool
                     Trace.WriteLine("　　NIC名:" + interfaces.InterfaceInfo[j].strInterfaceDescription);
                     Trace.WriteLine("　　接続情報:" + getStateDescription(interfaces.InterfaceInfo[j].isState));
                 }
-                // InterfaceListの解放
-                if (ppInterfaceList != IntPtr.Zero)
-                    WlanFreeMemory(ppInterfaceList);
 
                 // nic_num selects the adapter whose GUID every later scan, list, profile and
                 // connect call uses.
@@ -984,7 +984,7 @@ namespace FlashAirTool
             {
                 uint size = 64;
                 // The buffer for the reason text is 64 characters wide.
-                string strW = new String(' ', (int)size);	// 64文字分のスペースを作る
+                StringBuilder strW = new StringBuilder((int)size);	// 64文字分のスペースを作る
                 WlanReasonCodeToString(pReasonCode, size, strW, new IntPtr());
                 MessageBox.Show("WlanSetProfile Error:" + result.ToString() + "[" + strW + "]");
                 return false;

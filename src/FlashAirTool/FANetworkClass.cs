@@ -29,7 +29,7 @@ namespace FlashAirTool
         [DllImport("wlanapi.dll", SetLastError = true)]
         public static extern
         uint WlanCloseHandle(
-            IntPtr dwClientVersion, IntPtr pReserved);
+            IntPtr hClientHandle, IntPtr pReserved);
 
         [DllImport("wlanapi.dll", SetLastError = true)]
         public static extern
@@ -54,8 +54,8 @@ namespace FlashAirTool
         public static extern
         uint WlanGetNetworkBssList(
             IntPtr hClientHandle, ref Guid pInterfaceGuid,
-            IntPtr pDot11Ssid, DOT11_BSS_TYPE dot11bbstype,
-            Boolean judge, IntPtr pReserved, ref IntPtr ppBssList);
+            IntPtr pDot11Ssid, DOT11_BSS_TYPE dot11BssType,
+            Boolean bSecurityEnabled, IntPtr pReserved, ref IntPtr ppBssList);
 
         [DllImport("wlanapi.dll", SetLastError = true)]
         public static extern

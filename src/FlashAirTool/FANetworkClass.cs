@@ -709,8 +709,8 @@ namespace FlashAirTool
                 WlanFreeMemory(ppAvailableNetworkList);
 
             IntPtr ppBssList = new IntPtr();
-            // The value 1 means the XP client version, which uses only the available-network list.
-            if (windows_version != 1)
+            // The XP client version uses only the available-network list.
+            if (windows_version != client_version_xp)
             {
                 // Vista以降の場合
                 result = WlanGetNetworkBssList(ClientHandle,
@@ -792,7 +792,7 @@ namespace FlashAirTool
                 WlanFreeMemory(ppAvailableNetworkList);
 
             IntPtr ppBssList = new IntPtr();
-            if (windows_version != 1)
+            if (windows_version != client_version_xp)
             {
                 // Vista以降の場合
                 result = WlanGetNetworkBssList(ClientHandle,

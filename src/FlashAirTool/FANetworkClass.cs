@@ -226,7 +226,7 @@ namespace FlashAirTool
                 {
                     // Entries begin after the two 4-byte header fields, so entry i is at base + 8
                     // + i * SizeOf(WLAN_AVAILABLE_NETWORK).
-                    IntPtr addr = new IntPtr(ppAvailableNetworkList.ToInt64() + (int)(i * Marshal.SizeOf(typeof(WLAN_AVAILABLE_NETWORK))) + 8);
+                    IntPtr addr = new IntPtr(ppAvailableNetworkList.ToInt64() + i * Marshal.SizeOf(typeof(WLAN_AVAILABLE_NETWORK)) + 8);
                     wlanAvailableNetwork[i] = (WLAN_AVAILABLE_NETWORK)Marshal.PtrToStructure(addr, typeof(WLAN_AVAILABLE_NETWORK));
                 }
             }
@@ -254,7 +254,7 @@ namespace FlashAirTool
                 {
                     // Entries begin after dwTotalSize and dwNumberOfItems, so entry i is at base +
                     // 8 + i * SizeOf(WLAN_BSS_ENTRY).
-                    IntPtr addr = new IntPtr(ppBssList.ToInt64() + (int)(i * Marshal.SizeOf(typeof(WLAN_BSS_ENTRY))) + 8);
+                    IntPtr addr = new IntPtr(ppBssList.ToInt64() + i * Marshal.SizeOf(typeof(WLAN_BSS_ENTRY)) + 8);
                     wlanBssEntries[i] = (WLAN_BSS_ENTRY)Marshal.PtrToStructure(addr, typeof(WLAN_BSS_ENTRY));
                 }
 
@@ -314,9 +314,7 @@ namespace FlashAirTool
                     // a 4-byte state. For example, entry 2 starts at pList + 2*532 + 8 = pList +
                     // 1072.
                     IntPtr addr = new IntPtr(pList.ToInt64() + i * 532 + 8);
-                    WLAN_INTERFACE_INFO wInterInfo = new WLAN_INTERFACE_INFO();
-                    wInterInfo = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(addr, typeof(WLAN_INTERFACE_INFO));
-                    InterfaceInfo[i] = wInterInfo;
+                    InterfaceInfo[i] = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(addr, typeof(WLAN_INTERFACE_INFO));
                 }
             }
         }
@@ -603,7 +601,6 @@ namespace FlashAirTool
         public string get_nic_info()
         {
             IntPtr ppInterfaceList;
-            ppInterfaceList = new IntPtr();
 
             //①インターフェイス検出
             result = WlanEnumInterfaces(ClientHandle, IntPtr.Zero, out ppInterfaceList);

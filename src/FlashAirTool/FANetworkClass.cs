@@ -1017,7 +1017,7 @@ namespace FlashAirTool
             string uri = "http://flashair";
             //File Listの取得
             HttpWebRequest hreq = (HttpWebRequest)HttpWebRequest.Create(uri);
-            HttpWebResponse result = null;
+            HttpWebResponse response = null;
             // 0 is not a real HTTP status. It is returned when no response arrives at all, such as
             // on a name or connection failure.
             HttpStatusCode ret = 0;
@@ -1025,25 +1025,25 @@ namespace FlashAirTool
             try
             {
                 //①HTTPレスポンス取得
-                result = (HttpWebResponse)hreq.GetResponse();
+                response = (HttpWebResponse)hreq.GetResponse();
                 //②レスポンスの状態を取得
-                ret = result.StatusCode;
+                ret = response.StatusCode;
             }
             catch (WebException we)
             {
                 // A 4xx or 5xx reply still carries a response. Its status is returned rather than
                 // treated as no connection.
-                result = (HttpWebResponse)we.Response;
-                if (result != null)
+                response = (HttpWebResponse)we.Response;
+                if (response != null)
                 {
-                    ret = result.StatusCode;
+                    ret = response.StatusCode;
                 }
             }
             finally
             {
-                if (result != null)
+                if (response != null)
                 {
-                    result.Close();
+                    response.Close();
                 }
             }
             return ret;

@@ -133,9 +133,8 @@ namespace FlashAirTool
                 {
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
                 }
-                CultureInfo currentCultur = Thread.CurrentThread.CurrentUICulture;
                 // Exposed for the rest of the program as the culture name, e.g. "ja-JP" or "en".
-                lang = currentCultur.Name;
+                lang = Thread.CurrentThread.CurrentUICulture.Name;
                 m_chkDrv.init();
                 Application.Run(new MainPage());
 				//Dispose process

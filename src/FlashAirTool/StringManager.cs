@@ -24,8 +24,7 @@ namespace FlashAirTool
 		{
 			// Uses the thread's CurrentUICulture, which Main sets from the installed language
 			// folders; an unknown id returns null.
-			string message = (string)m_resMgr.GetString( id );
-			return message;
+			return m_resMgr.GetString( id );
 		}
 	}
 }
